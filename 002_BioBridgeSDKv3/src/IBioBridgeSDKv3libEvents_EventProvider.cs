@@ -132,6 +132,36 @@ namespace BioBridgeSDKv3
             remove { RemoveSink(helper => helper.m_OnAttTransactionExDelegate, value); }
         }
 
+        private void Cleanup()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null)
+                {
+                    return;
+                }
+
+                // Every sink still advised is detached by its cookie before the connection point
+                // is released. Teardown never throws, and both fields are reset either way.
+                try
+                {
+                    foreach (IBioBridgeSDKv3libEvents_SinkHelper helper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    global::System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+                catch (global::System.Exception)
+                {
+                }
+                finally
+                {
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+        }
+
         public void Dispose()
         {
             Cleanup();

@@ -92,5 +92,23 @@ namespace BioBridgeSDKv3
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void IBioBridgeSDKv3libEvents_OnAttTransactionExEventHandler([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.BStr)] string enrollNo, [System.Runtime.InteropServices.InAttribute()] int IsInValid, [System.Runtime.InteropServices.InAttribute()] int AttState, [System.Runtime.InteropServices.InAttribute()] int verifyMode, [System.Runtime.InteropServices.InAttribute()] int year, [System.Runtime.InteropServices.InAttribute()] int month, [System.Runtime.InteropServices.InAttribute()] int day, [System.Runtime.InteropServices.InAttribute()] int hour, [System.Runtime.InteropServices.InAttribute()] int minute, [System.Runtime.InteropServices.InAttribute()] int second, [System.Runtime.InteropServices.InAttribute()] int workCode);
+    
+    /// <summary>
+    /// The events of IBioBridgeSDKv3libEvents as .NET events. ComEventInterface names the provider
+    /// that the runtime creates for a COM object cast to this interface.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(IBioBridgeSDKv3libEvents), typeof(IBioBridgeSDKv3libEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface IBioBridgeSDKv3libEvents_Event
+    {
+        event IBioBridgeSDKv3libEvents_OnConnectEventHandler OnConnect;
+        event IBioBridgeSDKv3libEvents_OnAttTransactionEventHandler OnAttTransaction;
+        event IBioBridgeSDKv3libEvents_OnDisConnectEventHandler OnDisConnect;
+        event IBioBridgeSDKv3libEvents_OnDoorEventHandler OnDoor;
+        event IBioBridgeSDKv3libEvents_OnFingerEventHandler OnFinger;
+        event IBioBridgeSDKv3libEvents_OnAlarmEventHandler OnAlarm;
+        event IBioBridgeSDKv3libEvents_OnAttTransactionExEventHandler OnAttTransactionEx;
+    }
 }
 #pragma warning restore 1591
