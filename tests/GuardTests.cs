@@ -1,15 +1,15 @@
 using System;
 using System.Windows.Forms;
 using AxBioBridgeSDKv3;
+using BioBridgeSDKv3.Stubs;
 using Xunit;
 
 namespace BioBridgeSDKv3.Tests
 {
-    [Collection("Controls")]
     public class GuardTests
     {
         // The exception shows its member and kind of access only through ToString.
-        internal static void AssertGuard(string member, AxHost.ActiveXInvokeKind kind, Action call)
+        private static void AssertGuard(string member, AxHost.ActiveXInvokeKind kind, Action call)
         {
             var e = Assert.Throws<AxHost.InvalidActiveXStateException>(call);
             Assert.Equal(new AxHost.InvalidActiveXStateException(member, kind).ToString(), e.ToString());
@@ -24,6 +24,18 @@ namespace BioBridgeSDKv3.Tests
                 AssertGuard("VC", AxHost.ActiveXInvokeKind.PropertySet, () => control.VC = "x");
                 int size = 0;
                 AssertGuard("ReadAllUserInfo", AxHost.ActiveXInvokeKind.MethodInvoke, () => control.ReadAllUserInfo(ref size));
+            }
+        }
+
+        [Fact]
+        public void Attaching_an_object_that_is_not_the_SDK_control_leaves_members_throwing()
+        {
+            using (var control = new AxBioBridgeSDKv3lib())
+            {
+                int cookie = ActiveXHost.Attach(control, new object());
+                AssertGuard("SN", AxHost.ActiveXInvokeKind.PropertyGet, () => { var v = control.SN; });
+                AssertGuard("Connect_TCPIP", AxHost.ActiveXInvokeKind.MethodInvoke, () => control.Connect_TCPIP("", 1, "127.0.0.1", 4370, 0));
+                ActiveXHost.Detach(control, cookie);
             }
         }
     }
