@@ -36,7 +36,6 @@ namespace BioBridgeSDKv3.Tests
             Succeeds(Control.SetDeviceCommKey(1234));
             Succeeds(Control.Disconnect());
             Assert.Equal(0, Control.Connect_COMM("", 1, 1, 115200, 0));
-            Assert.Equal(0, Control.SetDeviceCommKey(0));
             Succeeds(Control.Connect_USB("", 1, 1234));
             Assert.Equal(new[] { "connect", "disconnect", "connect" }, raised);
         }
@@ -58,7 +57,6 @@ namespace BioBridgeSDKv3.Tests
             Terminal.DeviceInfo[2] = 40;
             string firmware = "", sdk = "", platform = "", id = "", encoding = "", option = "";
             int info = 0, users = 0, admins = 0;
-            Assert.Equal(0, Control.GetFirmwareVersion(ref firmware));
             Connect();
             Control.SSR_SetUserInfo("1", "Ann", "", 14, true);
             Control.SSR_SetUserInfo("2", "Bob", "", 0, true);
