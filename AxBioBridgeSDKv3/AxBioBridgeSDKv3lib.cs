@@ -117,11 +117,7 @@ namespace AxBioBridgeSDKv3
             }
         }
 
-        /// <summary>
-        /// 310 is 0x136, the slot between MAC (0x135) and Finger10 (0x137). It is written in
-        /// decimal but belongs to the same sequence.
-        /// </summary>
-        [DispId(310), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [DispId(0x136), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual string DC
         {
             [return: MarshalAs(UnmanagedType.BStr)]
@@ -233,11 +229,7 @@ namespace AxBioBridgeSDKv3
             }
         }
 
-        /// <summary>
-        /// 210 is 0xD2, between Reserved (0xD1) and FMM (0xD3). The run 0xCC, 0xD0 to 0xD5 is 204,
-        /// 208 to 213, and 205 to 207 are not used in this class.
-        /// </summary>
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(210)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), DispId(0xd2)]
         public virtual int FaceBlockSize
         {
             get

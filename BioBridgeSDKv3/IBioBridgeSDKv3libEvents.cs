@@ -10,7 +10,7 @@ namespace BioBridgeSDKv3
     /// DispId rather than by vtable slot; member order in this interface does not affect dispatch,
     /// but the DispIds do.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.GuidAttribute("1E692C77-4D3F-4475-83FD-85D8AEC31CBC")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
@@ -98,7 +98,7 @@ namespace BioBridgeSDKv3
     /// that the runtime creates for a COM object cast to this interface.
     /// </summary>
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(IBioBridgeSDKv3libEvents), typeof(IBioBridgeSDKv3libEvents_EventProvider))]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisible(false)]
     public interface IBioBridgeSDKv3libEvents_Event
     {
