@@ -341,8 +341,7 @@ namespace AxBioBridgeSDKv3
         {
             if (this.ocx == null)
                 throw new AxHost.InvalidActiveXStateException("GetPowerOn", ActiveXInvokeKind.MethodInvoke);
-            short num = this.ocx.GetPowerOn(ref hour, ref minute);
-            return num;
+            return this.ocx.GetPowerOn(ref hour, ref minute);
         }
 
         public virtual short Disconnect()

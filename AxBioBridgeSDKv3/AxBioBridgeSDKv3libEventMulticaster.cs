@@ -1,9 +1,6 @@
 namespace AxBioBridgeSDKv3
 {
-    using System;
-    using System.Drawing.Design;
     using System.Runtime.InteropServices;
-    using System.Security.Permissions;
     
     
     /// <summary>

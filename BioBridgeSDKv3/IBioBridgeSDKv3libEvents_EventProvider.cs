@@ -2,7 +2,7 @@
 
 namespace BioBridgeSDKv3
 {
-    internal sealed partial class IBioBridgeSDKv3libEvents_EventProvider : IBioBridgeSDKv3libEvents_Event, global::System.IDisposable
+    internal sealed class IBioBridgeSDKv3libEvents_EventProvider : IBioBridgeSDKv3libEvents_Event, global::System.IDisposable
     {
         private static readonly byte[] EventsInterfaceId = new byte[]
         {
