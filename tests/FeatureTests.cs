@@ -7,13 +7,13 @@ using Xunit;
 namespace BioBridgeSDKv3.Tests
 {
     /// <summary>
-    /// One test a job of the jobs list, each through the control against the terminal stand-in.
+    /// The control's features, one test each, run through the control against the terminal stand-in.
     /// </summary>
-    public class JobTests : HostedTest
+    public class FeatureTests : HostedTest
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
-        public JobTests()
+        public FeatureTests()
         {
             Directory.CreateDirectory(folder);
         }
